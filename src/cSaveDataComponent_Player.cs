@@ -556,12 +556,25 @@ public class cSaveDataComponent_Player : cSaveDataComponent
 		
 		public bool HasCharacterBeenUnlockedAndNotSeen(int index)
 		{
-			return true;
+			if(index >= 0 && index < m_NumCharacters)
+			{
+				return m_NewCharacters[index] == 1;
+			}
+
+			return false;
 		}
 
 		public bool HasAnyCharacterBeenUnlockedAndNotSeen()
 		{
-			return true;
+			for(int i = 0; i < m_NumCharacters; ++i)
+			{
+				if(m_NewCharacters[i] == 1)
+				{
+					return true;
+				}
+			}
+
+			return false;
 		}
 		
 		public int GetUnlockedCharacterCount()
@@ -582,7 +595,12 @@ public class cSaveDataComponent_Player : cSaveDataComponent
 		
 		public bool IsCharacterUnlocked(int index)
 		{
-			return true;
+			if(index >= 0 && index < m_NumCharacters)
+			{
+				return m_NewCharacters[index] != 0;
+			}
+
+			return false;
 		}
 
 		public void KilledACharacter(int index)
