@@ -177,9 +177,9 @@ public class cSaveDataComponent_Player : cSaveDataComponent
 
 		if(deferVisual)
 		{
-			// This replaces any earlier deferred amount rather than adding to it. The coins
-			// themselves are already in the save data.
-			m_nDeferredCoins = Currency;
+			// This adds to any earlier deferred amount. The coins themselves are already in the
+			// save data.
+			m_nDeferredCoins += Currency;
 		}
 	}
 
