@@ -995,10 +995,9 @@ public class cSaveDataComponent_Player : cSaveDataComponent
 		{
 			if(Currency < 0)
 			{
-				// Index 22 is eStats.COINS_SPENT, so reordering eStats changes which stat this
-				// counts. The full amount is recorded even when the balance clamps at zero: 30
-				// coins minus 50 leaves 0 but counts 50 spent.
-				m_SaveStats[22] += Mathf.Abs(Currency);
+				// The full amount is recorded even when the balance clamps at zero: 30 coins minus
+				// 50 leaves 0 but counts 50 spent.
+				m_SaveStats[(int)eStats.COINS_SPENT] += Mathf.Abs(Currency);
 			}
 
 			m_Currency = Mathf.Max(m_Currency + Currency, 0);
