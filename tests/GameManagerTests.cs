@@ -1,4 +1,4 @@
-/// The jobs of the player's save data that go through the game managers.
+/// The player's save data where it goes through the game managers.
 
 using Xunit;
 using static cSaveDataComponent_Player;

@@ -1,4 +1,4 @@
-/// The jobs of the player's save data that need only the save data and its manager.
+/// The player's save data where it needs only the save data and its manager.
 
 using System.IO;
 using Xunit;

@@ -1,4 +1,4 @@
-/// The save data manager's jobs: start, save and load, delete, and a new game.
+/// The save data manager at work: start, save and load, delete, and a new game.
 
 using System.IO;
 using System.Reflection;
